@@ -1,0 +1,7 @@
+/// <summary>
+/// A square's block or obstacle type; NONE is what an unset square holds.
+/// </summary>
+public enum SquareTypes
+{
+    NONE
+}
