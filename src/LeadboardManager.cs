@@ -10,10 +10,6 @@ public class LeadboardManager : MonoBehaviour
     public static LeadboardManager _instance;
     private string leaderboardID;
 
-    public LeadboardManager()
-    {
-    }
-
     private void Awake()
     {
         // Each Awake overwrites the static reference, so the last instance to wake wins.

@@ -10,8 +10,4 @@ public class LeadboardObject : MonoBehaviour
     public Text place;
     public Text playerName;
     public Text score;
-
-    public LeadboardObject()
-    {
-    }
 }

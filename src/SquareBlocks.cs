@@ -8,8 +8,4 @@ public class SquareBlocks
     public SquareTypes block;
 
     public SquareTypes obstacle;
-
-    public SquareBlocks()
-    {
-    }
 }
