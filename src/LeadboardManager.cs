@@ -40,9 +40,7 @@ public class LeadboardManager : MonoBehaviour
                         return;
                     }
                     Debug.Log("Authentication successful");
-                    object[] objArray = new object[] { "Username: ", Social.localUser.userName, "\nUser ID: ", Social.localUser.id, "\nIsUnderage: ", Social.localUser.underage };
-                    string str = string.Concat(objArray);
-                    Debug.Log(str);
+                    Debug.Log("Username: " + Social.localUser.userName + "\nUser ID: " + Social.localUser.id + "\nIsUnderage: " + Social.localUser.underage);
                     PlayerPrefs.SetInt("askedlogin", 1);
                     PlayerPrefs.SetInt("playerloggedin", 1);
                 });
@@ -60,9 +58,7 @@ public class LeadboardManager : MonoBehaviour
                 return;
             }
             Debug.Log("Authentication successful");
-            object[] objArray = new object[] { "Username: ", Social.localUser.userName, "\nUser ID: ", Social.localUser.id, "\nIsUnderage: ", Social.localUser.underage };
-            string str = string.Concat(objArray);
-            Debug.Log(str);
+            Debug.Log("Username: " + Social.localUser.userName + "\nUser ID: " + Social.localUser.id + "\nIsUnderage: " + Social.localUser.underage);
             PlayerPrefs.SetInt("askedlogin", 1);
             PlayerPrefs.SetInt("playerloggedin", 1);
         });
