@@ -73,8 +73,7 @@ public class LeadboardManager : MonoBehaviour
     public void PostLD()
     {
         // A missing "ldscore" key reports 0.
-        int @int = PlayerPrefs.GetInt("ldscore");
-        Social.ReportScore(@int, this.leaderboardID, delegate (bool success)
+        Social.ReportScore(PlayerPrefs.GetInt("ldscore"), this.leaderboardID, delegate (bool success)
         {
             Debug.Log((!success ? "Failed to report score" : "Reported score successfully"));
         });
