@@ -19,7 +19,7 @@ public class LeadboardManager : MonoBehaviour
 
     private void Start()
     {
-        if (!(Application.loadedLevelName == "main"))
+        if (Application.loadedLevelName != "main")
         {
             return;
         }
@@ -75,7 +75,7 @@ public class LeadboardManager : MonoBehaviour
         // A missing "ldscore" key reports 0.
         Social.ReportScore(PlayerPrefs.GetInt("ldscore"), this.leaderboardID, delegate (bool success)
         {
-            Debug.Log((!success ? "Failed to report score" : "Reported score successfully"));
+            Debug.Log(success ? "Reported score successfully" : "Failed to report score");
         });
     }
 }
